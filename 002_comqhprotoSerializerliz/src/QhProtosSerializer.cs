@@ -1,0 +1,440 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using System.Collections.Generic;
+namespace com.qh.protoSerializerliz
+{
+public sealed partial class QhProtosSerializer : TypeModel
+{
+
+    /// <summary>
+    /// Runs once per AppDomain, before the first access to any static member of this class. It
+    /// fills the type-to-index table and does no other work. If any Add call in it throws, the type
+    /// initializer fails and the class stays unusable for the life of the process.
+    /// </summary>
+    static QhProtosSerializer()
+    {
+        // The capacity of 388 equals the number of entries below, which use indexes 0 through 387.
+        // The table is therefore filled without resizing. If types are added or removed, keep this
+        // figure equal to the new count; a larger count still works but resizes during startup.
+        knownTypes = new Dictionary<Type,int>(388);
+        // Indexes start at 0 and run without gaps, one per entry, in the order listed. Each number
+        // is what a lookup on this table returns for its type. Inserting a line in the middle
+        // shifts every later index by one, so any code keyed by these numbers must be regenerated
+        // along with this list. Append new types with the next free number instead.
+        knownTypes.Add(typeof(global::qh.lib.network.protos.CM_HeartBeat), 0);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Cm_Reconnect), 1);
+        // Nested enums such as Action get their own entry and index, separate from the message
+        // that contains them. A message and its nested enum must both be listed for a lookup on
+        // either to succeed.
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Cm_Reconnect.Action), 2);
+        // Dictionary.Add throws ArgumentException when the same Type appears twice, and that
+        // exception aborts the whole static constructor. Every typeof here must name a distinct
+        // type.
+        knownTypes.Add(typeof(global::qh.lib.network.protos.ComplexMessage), 3);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Header), 4);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.HelloWorldMessage), 5);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.SimpleMessage), 6);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Sm_Reconnect), 7);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Sm_Reconnect.Action), 8);
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Sm_Reconnect.Result), 9);
+        // This Type belongs to the protos namespace, not to System.Type. The global:: qualified
+        // name keeps the two apart, so the qualifier should not be shortened.
+        knownTypes.Add(typeof(global::qh.lib.network.protos.Type), 10);
+        // Each server area starts its block here, and names repeated across namespaces, such as
+        // ProtoCodes, are separate types with separate indexes. For example, the ProtoCodes
+        // entries for the center, chat and game servers get 18, 34 and 142.
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.AccountInfo), 11);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Cm_Auth), 12);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Cm_Auth.Action), 13);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Cm_Register), 14);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Cm_Register.Action), 15);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Cm_Register.Sex), 16);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.PlatformType), 17);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.ProtoCodes), 18);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.ProtoCodes.Code), 19);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.RealmInfo), 20);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Auth), 21);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Auth.Action), 22);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Auth.Result), 23);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Register), 24);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Register.Action), 25);
+        knownTypes.Add(typeof(global::qhGame.mProject.centerServer.protos.Sm_Register.Result), 26);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Chat), 27);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Chat.Action), 28);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Chat.ChatType), 29);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Login_ChatServer), 30);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Login_ChatServer.Action), 31);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Logout_ChatServer), 32);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Cm_Logout_ChatServer.Action), 33);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.ProtoCodes), 34);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.ProtoCodes.Code), 35);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Chat), 36);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Chat_Pojo), 37);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Chat.Action), 38);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Login_ChatServer), 39);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Login_ChatServer.Action), 40);
+        knownTypes.Add(typeof(global::qhGame.mProject.chatServer.protos.Sm_Login_ChatServer.Result), 41);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Activities), 42);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Activities.Action), 43);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AntiqueRisesAstral), 44);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AntiqueRisesAstral.Action), 45);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AntiqueUpgrade), 46);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AntiqueUpgrade.Action), 47);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AutoBattleScript), 48);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AutoBattleScript.Action), 49);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_AutoBattleScript.ScriptType), 50);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Barracks), 51);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Barracks.Action), 52);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Blacksmith), 53);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Blacksmith.Action), 54);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Buildings), 55);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Buildings.Action), 56);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CityHallAffairs), 57);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CityHallAffairs.Action), 58);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Consortia), 59);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Consortia.Action), 60);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CountryWar), 61);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CountryWar.Action), 62);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CountryWarPost), 63);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CountryWarPost_Army), 64);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_CountryWarPost.Action), 65);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EnergyRule), 66);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EnergyRule.Action), 67);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EquipmentReinforce), 68);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EquipmentReinforce.Action), 69);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EquipmentWash), 70);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_EquipmentWash.Action), 71);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Example), 72);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Example.Action), 73);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_FuncionSwitch), 74);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_FuncionSwitch.Action), 75);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_GmCommand), 76);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_GmCommand.Action), 77);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Grab), 78);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Grab_myHeroInfo), 79);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Grab.Action), 80);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_HeroOfRoad), 81);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_HeroOfRoad.Action), 82);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Heros), 83);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Heros.Action), 84);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ItemBag), 85);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ItemBag.Action), 86);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Lieutenant), 87);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Lieutenant.Action), 88);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Login_GameServer), 89);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Login_GameServer.Action), 90);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Logout_GameServer), 91);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Logout_GameServer.Action), 92);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Mail), 93);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Mail.Action), 94);
+        // Cm_Payment and Cm_PayMent differ only in letter case. Type identity in C# is
+        // case-sensitive, so these are two distinct types and both entries are valid keys. Each
+        // has its own index, 112 and 113, and the same holds for their nested Action enums at 114
+        // and 115.
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Market), 95);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Market.Action), 96);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Mission), 97);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Mission.Action), 98);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_MysteryCavern), 99);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_MysteryCavern.Action), 100);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewBarracks), 101);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewBarracks.Action), 102);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewCityHallAffairs), 103);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewCityHallAffairs.Action), 104);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewPlayerGuides), 105);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_NewPlayerGuides.Action), 106);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_OnlineRewards), 107);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_OnlineRewards.Action), 108);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Order), 109);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Order_Details), 110);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Order.Action), 111);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Payment), 112);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_PayMent), 113);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Payment.Action), 114);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_PayMent.Action), 115);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Player), 116);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Player.Action), 117);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Present), 118);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Present.Action), 119);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Pve), 120);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Pve.Action), 121);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Pvp), 122);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Pvp.Action), 123);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Pvp.BattleType), 124);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Residences), 125);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Residences.Action), 126);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ResourceBuy), 127);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ResourceBuy.Action), 128);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ResourcePoint), 129);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ResourcePoint.Action), 130);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Sawmills), 131);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Sawmills.Action), 132);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_ServerTime), 133);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Signin), 134);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Signin.Action), 135);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Storehouse), 136);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Storehouse.Action), 137);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Tavern), 138);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_Tavern.Action), 139);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_TrialTower), 140);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Cm_TrialTower.Action), 141);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.ProtoCodes), 142);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.ProtoCodes.Code), 143);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities), 144);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities_CompletePojos), 145);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities_Group), 146);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities_IdAndCount), 147);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities_OnePojoOfGroup), 148);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities_PojoHasDone), 149);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Activities.Action), 150);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AntiqueRisesAstral), 151);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AntiqueRisesAstral.Action), 152);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AntiqueUpgrade), 153);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AntiqueUpgrade.Action), 154);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AutoBattleScript), 155);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_AutoBattleScript.Action), 156);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Barracks), 157);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Barracks_BigSoldier), 158);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Barracks_Info), 159);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Barracks.Action), 160);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Blacksmith), 161);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Blacksmith_IdAndCount), 162);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Blacksmith.Action), 163);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Building), 164);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Building.Status), 165);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Buildings), 166);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Buildings.Action), 167);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Businessman), 168);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CityHallAffairs), 169);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CityHallAffairs_IdAndCount), 170);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CityHallAffairs.Action), 171);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CityHallAffairsInfo), 172);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Common_Battle_Attr), 173);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Common_Battle_Hero), 174);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Common_Battle_NewSolider), 175);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Common_Battle_Skill), 176);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia), 177);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Base), 178);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Base1_Info), 179);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_ConsortiaInfo), 180);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Contribute_Info), 181);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Contribute_Log), 182);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Goods), 183);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_JoinConsortia_List), 184);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_JoinPlayer_List), 185);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_List), 186);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Log), 187);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Log_List), 188);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Market), 189);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_PlayerInfo), 190);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Tech_Pojo), 191);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Worship_NameAndResource), 192);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_Worship_Resource), 193);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia_WorshipPlayerId_List), 194);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia.Action), 195);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia.Job), 196);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Consortia.LogAction), 197);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar), 198);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Army), 199);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Army_On_The_Way), 200);
+        // The nested enum ArmyStatus is registered under Sm_CountryWar_Army, which shares the
+        // Sm_CountryWar prefix with other entries but is a separate type with its own index.
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Army.ArmyStatus), 201);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City), 202);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Base), 203);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Battling_Member), 204);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Battling_Member_Base), 205);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Info), 206);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Member), 207);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Member_Page), 208);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Member_Page.Country), 209);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Member_Page.MemberSide), 210);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Message), 211);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City_Info_In_Battle_Message.MessageType), 212);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_City.CityStatus), 213);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_CityRewards), 214);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_CityRewards_Goods), 215);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Goods), 216);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Hero_And_Loc), 217);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_IdAndCount), 218);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_KillPlayerAndOccupiedCity), 219);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_KillPlayerAndOccupiedCity_Info), 220);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_KillPlayerAndOccupiedCity.RewardsType), 221);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Market), 222);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar_Self_Base_Info), 223);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWar.Action), 224);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost), 225);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost_Goods), 226);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost_Market), 227);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost_Player_Hero), 228);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost_Player_Left), 229);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost_Player_Right), 230);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_CountryWarPost.Action), 231);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_DebugText), 232);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EnergyRule), 233);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EnergyRule.Action), 234);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EquipmentReinforce), 235);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EquipmentReinforce.Action), 236);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EquipmentWash), 237);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_EquipmentWash.Action), 238);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Example), 239);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Example.Action), 240);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Feast), 241);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_FuncionStatus), 242);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_FuncionStatus.FuncionName), 243);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_FuncionStatus.Status), 244);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_FuncionSwitch), 245);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_FuncionSwitch.Action), 246);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Goods), 247);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab), 248);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab_BattleGoods), 249);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab_DropGoods), 250);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab_heroInfo), 251);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab_PlayerInfo), 252);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Grab.Action), 253);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Hero), 254);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Hero_Solider), 255);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroAttrChange), 256);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroEquipmentInfo), 257);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroFragment), 258);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroOfRoad), 259);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroOfRoad_ChapterInfo), 260);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroOfRoad_GiveGoods), 261);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroOfRoad.Action), 262);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Heros), 263);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Heros.Action), 264);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_HeroSkillInfo), 265);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ItemBag), 266);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ItemBag_ItemPojo), 267);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ItemBag.Action), 268);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Lieutenant), 269);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Lieutenant.Action), 270);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Login_GameServer), 271);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Login_GameServer.Action), 272);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Login_GameServer.Result), 273);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mail), 274);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mail_Attachment_Pojo), 275);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mail_Pojo), 276);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mail_Pojo.MailType), 277);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mail.Action), 278);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Market), 279);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Market.Action), 280);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Marquee), 281);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Marquee.Action), 282);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mission), 283);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mission_Complete), 284);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mission_Pojo), 285);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mission_Pojos), 286);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Mission.Action), 287);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_MysteryCavern), 288);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_MysteryCavern_Total), 289);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_MysteryCavern.Action), 290);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewBarracks), 291);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewBarracks.Action), 292);
+        // As with the client-side payment messages, Sm_Payment and Sm_PayMent are separate types
+        // that differ only in case. They hold indexes 310 and 311, their CardInfo types 312 and
+        // 313, and their Action enums 314 and 315.
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairs), 293);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairs.Action), 294);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairsInfo), 295);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairsQuestion), 296);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairsRewards), 297);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewCityHallAffairsRewardsInfo), 298);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewPlayerGuides), 299);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NewPlayerGuides.Action), 300);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_NoticeOnlyKey), 301);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_OnlineRewards), 302);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_OnlineRewards_Info), 303);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_OnlineRewards.Action), 304);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Order), 305);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Order_Details), 306);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Order_Details.Status), 307);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Order_NewOrder), 308);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Order.Action), 309);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Payment), 310);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PayMent), 311);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Payment_CardInfo), 312);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PayMent_CardInfo), 313);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Payment.Action), 314);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PayMent.Action), 315);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PlainCell), 316);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Player), 317);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Player.Action), 318);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PlayerUpgrade), 319);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_PlayerUpgrade.Action), 320);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Present), 321);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Present_IdAndCount), 322);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Present.Action), 323);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve), 324);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve_Chapter), 325);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve_IdAndCount), 326);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve_OnePveRewards), 327);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve_Stage), 328);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pve.Action), 329);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp), 330);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_AfterBattleGetRewards), 331);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Battle_Data), 332);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_BattleRankChangeInfo), 333);
+        // Action_Res is a second nested type of Sm_Residences, distinct from Action at 350. Each
+        // needs its own entry.
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Enemy), 334);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Goods), 335);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Hero), 336);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_HeroIdAndLoc), 337);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Info), 338);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Market), 339);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_PlayerInfo), 340);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_PostRewards), 341);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_RankInfo), 342);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp_Record), 343);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Pvp.Action), 344);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Reinforce_OneClick), 345);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ReinforceCd), 346);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ReplaceWashAttrsResult), 347);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResidencePojo), 348);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Residences), 349);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Residences.Action), 350);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Residences.Action_Res), 351);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourceBuy), 352);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourceBuy_Money), 353);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourceBuy.Action), 354);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourcePoint), 355);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourcePoint.Action), 356);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ResourcePointItem), 357);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_SawmillPojo), 358);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Sawmills), 359);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Sawmills.Action), 360);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ServerTime), 361);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_ServerTime.Action), 362);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Sigin), 363);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Sigin_IdAndCount), 364);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Sigin.Action), 365);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_SpecialCell), 366);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_SpecialItem), 367);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_SpecialItemExtInfo), 368);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_SpecialItemExtInfo.KeyType), 369);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Storehouse), 370);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Storehouse.Action), 371);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_StorehousePojo), 372);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Tavern), 373);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Tavern_IdAndCount), 374);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_Tavern.Action), 375);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower), 376);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Battle_Data), 377);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_BattleResult), 378);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Enemy), 379);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Goods), 380);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Hero), 381);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Item), 382);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_LayerInfo), 383);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_LayerInfoDetails), 384);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower_Market), 385);
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_TrialTower.Action), 386);
+        // This is the last entry, with index 387. The count of entries, 388, must match the
+        // capacity given at the top. A new type appended after this line takes index 388, and the
+        // capacity should be raised to match.
+        knownTypes.Add(typeof(global::qhGame.mProject.gameServer.protos.Sm_WashResult), 387);
+    }
+}
+}
