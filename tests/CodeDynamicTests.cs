@@ -68,13 +68,24 @@ public class CodeDynamicTests : IDisposable
         Assert.Same(typeof(CodeDynamicManager).Assembly, CodeDynamicManager.Instance.CodeAssembly);
     }
 
-    [Fact]
-    public void LoadGameAssemblyLoadsTheZippedDll()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void LoadGameAssemblyLoadsTheDownloadedDll(bool zipped)
     {
         string directory = Directory.CreateTempSubdirectory().FullName;
-        using (ZipArchive zip = ZipFile.Open(Path.Combine(directory, "Code.zip"), ZipArchiveMode.Create))
-            zip.CreateEntryFromFile(Path.Combine(AppContext.BaseDirectory, "ScriptDll.dll"), "ScriptDll.dll");
+        string dll = Path.Combine(AppContext.BaseDirectory, "ScriptDll.dll");
         SetDynamic(directory);
+        if (zipped)
+        {
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(directory, "Code.zip"), ZipArchiveMode.Create))
+                zip.CreateEntryFromFile(dll, "ScriptDll.dll");
+        }
+        else
+        {
+            RuntimeCommon.DllFileName = "ScriptDll.dll";
+            File.Copy(dll, Path.Combine(directory, "ScriptDll.dll"));
+        }
 
         CodeDynamicManager.Instance.LoadGameAssembly();
         GameObject go = new GameObject("Dynamic");

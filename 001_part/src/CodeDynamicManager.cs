@@ -59,7 +59,7 @@ public class CodeDynamicManager
                 {
                     try
                     {
-                        result = Assembly.Load(fileName);
+                        result = Assembly.LoadFrom(fileName);
                     }
                     catch (Exception ex)
                     {

@@ -25,7 +25,7 @@ public static class RuntimeCommon
     public static string HttpPath = string.Empty;
 
     /// <summary>
-    /// 读取压缩包里的文件, 没有时返回null
+    /// 读取压缩包里的文件, 没有或不是压缩包时返回null
     /// </summary>
     /// <param name="fileName"></param>
     public static byte[] GetNormalBufferFromZip(string fileName)
@@ -33,7 +33,17 @@ public static class RuntimeCommon
         if (!File.Exists(fileName))
             return null;
 
-        using (ZipArchive archive = ZipFile.OpenRead(fileName))
+        ZipArchive archive;
+        try
+        {
+            archive = ZipFile.OpenRead(fileName);
+        }
+        catch (InvalidDataException)
+        {
+            return null;
+        }
+
+        using (archive)
         {
             if (archive.Entries.Count == 0)
                 return null;
