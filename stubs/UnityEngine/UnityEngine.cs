@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, the host that loads part 001's components. It is not
+// A plain stand-in for the Unity engine, the host that loads CodeDynamic's components. It is not
 // Unity: it holds only the members that the project's code, the example and the tests call, and
 // runs no lifecycle of its own (the host program calls Awake, OnEnable and Start).
 using System;
